@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine, which is the host game's and is not rebuilt here. It holds only
  * the members the add-on calls, so that the add-on builds and runs outside the game: objects carry
- * a name and components, and Debug writes its messages to the console.
+ * a name, a component knows its object, and Debug writes its messages to the console.
  */
 using System;
 
@@ -22,7 +22,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys the object; nothing here holds it.
+        /// Destroys the object; nothing here holds objects, so there is nothing to free.
         /// </summary>
         public static void Destroy(Object obj)
         {
