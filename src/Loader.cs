@@ -34,7 +34,7 @@ namespace MiChangShengMod
             // 注册程序集解析器，确保嵌入的 DLL 能被正确加载
             AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
             {
-                var assemblyName = new System.Reflection.AssemblyName(args.Name);
+                var assemblyName = new AssemblyName(args.Name);
                 string resourceName = "MiChangShengMod." + assemblyName.Name + ".dll";
                 
                 FileLogger.Log($"[AssemblyResolve] 尝试加载: {assemblyName.Name}");
