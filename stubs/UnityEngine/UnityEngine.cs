@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine, which is the host game's and is not rebuilt here. It holds only
  * the members the add-on calls, so that the add-on builds and runs outside the game: objects carry
- * a name, a component knows its object, and Debug writes its messages to the console.
+ * a name, and Debug writes its messages to the console.
  */
 using System;
 
@@ -41,13 +41,12 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            return new T { gameObject = this };
+            return new T();
         }
     }
 
     public class Component : Object
     {
-        public GameObject gameObject;
     }
 
     public class MonoBehaviour : Component
